@@ -1,0 +1,185 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization;
+using UnityEngine;
+using UnityEngine.UI;
+
+
+namespace Inventory
+{
+    public class PageScript : MonoBehaviour
+    {
+        public Text _VechicleText;
+        public int NumberAllFile;
+        [SerializeField]
+        public int _MaxVechicleCount;
+        public GameObject _PageTransfo;
+        public GameObject _IconsObj;
+        public GameObject RectScroll;
+        public GameObject ContentSize;
+        public Page _Pages;
+        private int _VechicleCount;
+        public ItemDataBaseScript Inventorys;
+        public List<ItemAddParam> ItemsAdd = new List<ItemAddParam>();
+
+        private sealed class SaveFileBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type != null && (type == typeof(List<ItemAddParam>) || type == typeof(ItemAddParam) || type == typeof(ItemAddParam[])))
+                {
+                    return type;
+                }
+                throw new SerializationException("Unexpected type in save file: " + typeName);
+            }
+        }
+
+        // Start is called before the first frame update
+        void Start()
+        {
+            LoadInventory();
+            Debug.Log("Load");
+            SaveInventory();
+            Debug.Log("SAVE_Inv");
+        }
+        public void SaveInventory()
+        {
+            var bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            FileStream file = File.Create(Application.persistentDataPath + "/savedGames.gd");
+
+            bf.Serialize(file, ItemsAdd);
+            file.Close();
+        }
+        public void LoadInventory()
+        {
+            List<ItemAddParam> _pageInventory = new List<ItemAddParam>();
+            if (File.Exists(Application.persistentDataPath + "/savedGames.gd"))
+            {
+                var bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                bf.Binder = new SaveFileBinder();
+                FileStream file = File.Open(Application.persistentDataPath + "/savedGames.gd", FileMode.Open);
+
+                ItemsAdd = (List<ItemAddParam>)bf.Deserialize(file);
+                for (int i = 0; i < ItemsAdd.Count; i++)
+                {
+                    LoadObject(_IconsObj, ItemsAdd[i]._Ids, ItemsAdd[i]._Counts,ItemsAdd[i]._TagCountrys);
+                    PlayerPrefs.SetInt("TankCount", _VechicleCount);
+                }
+
+                print("OK!");
+                int cout = PlayerPrefs.GetInt("TankCount");
+                if (cout > _MaxVechicleCount)
+                {
+                    int countremove = cout - _MaxVechicleCount;
+                    int rnd = UnityEngine.Random.Range(0, ItemsAdd.Count);
+                    print("rnd = " + rnd);
+                    print("ItemsAdd.Count = " + ItemsAdd.Count);
+                    if (ItemsAdd[rnd]._Counts > countremove)
+                    {
+                        ItemsAdd[rnd].AddCount(-countremove);
+                        _Pages._IconsOnPage[rnd]._ObjIcons.gameObject.GetComponent<Item>().AddCount(-countremove);
+                    }
+                }
+                file.Close();
+                File.Delete(Application.persistentDataPath + "/savedGames.gd");
+            }
+            PlayerPrefs.SetInt("TankCount", _VechicleCount);
+
+            for (int countFile = 0; countFile < 4; countFile++)
+            {
+                if (File.Exists(Application.persistentDataPath + "/" + countFile + ".gd"))
+                {
+                    var bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    bf.Binder = new SaveFileBinder();
+                    FileStream file = File.Open(Application.persistentDataPath + "/" + countFile + ".gd", FileMode.Open);
+
+                    _pageInventory = (List<ItemAddParam>)bf.Deserialize(file);
+                    for (int i = 0; i < _pageInventory.Count; i++)
+                    {
+                        AddItemOnPage(_IconsObj, _pageInventory[i]._Ids, _pageInventory[i]._Counts);
+                        PlayerPrefs.SetInt("TankCount", _VechicleCount);
+                    }
+
+                    int cout = PlayerPrefs.GetInt("TankCount");
+                    if (cout > _MaxVechicleCount)
+                    {
+                        int countremove = cout - _MaxVechicleCount;
+                        int rnd = UnityEngine.Random.Range(0, ItemsAdd.Count);
+
+                        if (ItemsAdd[rnd]._Counts > countremove)
+                        {
+                            ItemsAdd[rnd].AddCount(-countremove);
+                            _Pages._IconsOnPage[rnd]._ObjIcons.gameObject.GetComponent<Item>().AddCount(-countremove);
+                        }
+                    }
+                    file.Close();
+                    Debug.Log("Saved : " + Application.persistentDataPath + "/" + countFile + ".gd");
+                    File.Delete(Application.persistentDataPath + "/" + countFile + ".gd");
+                }
+            }
+        }
+
+
+
+        // Update is called once per frame
+        void Update()
+        {
+            if (Input.GetKeyDown(KeyCode.A))
+            {
+                AddItemOnPage(_IconsObj,UnityEngine.Random.Range(1, Inventorys._ItemsDatabase._ItemBase.Count),UnityEngine.Random.Range(1,108));
+            }
+            if (Input.GetKeyDown(KeyCode.Y))
+            {
+                SaveInventory();
+                Debug.Log("Save");
+            }
+            if (Input.GetKeyDown(KeyCode.U))
+            {
+                LoadInventory();
+            }
+            if (Input.GetKeyDown(KeyCode.H))
+            {
+                Debug.Log("Saved : "+Application.persistentDataPath + "/savedGames.gd");
+            }
+        }
+
+        private void LoadObject(GameObject obj, int ids, int counte,int TagCount)
+        {
+            var item = (GameObject) Instantiate(obj,this.transform.position,this.transform.rotation);
+            item.name = "Tank" + _Pages._IconsOnPage.Count + 1;
+            item.GetComponent<Item>()._TagCountry = TagCount;
+            item.GetComponent<Item>()._Id = ids;
+            item.GetComponent<Item>().SetCountObj(counte);     
+            item.GetComponent<Item>().SetTexture();
+            item.transform.SetParent(_PageTransfo.transform);
+            _Pages._IconsOnPage.Add(new ItemOnPage(item, ids));
+        }
+        public void AddItemOnPage(GameObject Item, int Id, int countse)
+        {
+            ItemAddParam itemOn = ItemsAdd.Find(s => s._Ids == Id);
+            ItemOnPage itemOnPage = _Pages._IconsOnPage.Find(r => r._IdIcons == Id);
+            if (itemOn != null)
+            {
+                itemOnPage._ObjIcons.gameObject.GetComponent<Item>().AddCount(countse);
+                itemOn.AddCount(countse);
+            }
+            else
+            {
+                var item = Instantiate(Item, this.transform.position, this.transform.rotation);
+                item.name = "Tank" + _Pages._IconsOnPage.Count + 1;
+                item.GetComponent<Item>()._Id = Id;
+                item.GetComponent<Item>()._Count = countse;
+
+                item.GetComponent<Item>().SetTexture();
+                item.transform.SetParent(_PageTransfo.transform);
+
+                _Pages._IconsOnPage.Add(new ItemOnPage(item, Id));
+                ItemsAdd.Add(new ItemAddParam(Id, countse));
+            }
+        }
+
+    }
+}

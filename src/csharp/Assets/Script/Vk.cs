@@ -1,0 +1,133 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using Newtonsoft.Json;
+public class Payobj : MonoBehaviour
+{
+    public int moneys;
+    public Text moneyText, payText;
+    public GameObject dropPanel;
+    public Image img;
+    public InputField inp;
+    public Inventory.PageScript pages;
+    public Inventory.ItemDataBaseScript Inventorys;
+    public bool OpenIs = false;
+    void Start()
+    {
+        SetMoney();
+        dropPanel.SetActive(false);
+    }   
+    public void UpdateCount()
+    {
+       if (!string.IsNullOrEmpty(inp.textComponent.text))
+        {
+            int counteds = int.Parse(inp.textComponent.text);
+            if (counteds > int.Parse(PlayerPrefs.GetInt("Count").ToString()))
+            {
+                inp.text = PlayerPrefs.GetInt("Count").ToString();
+            }
+            if (counteds < 1)
+            {
+                counteds = 1;
+                inp.text = counteds.ToString();
+            }
+        }
+    }
+    void Update()
+    {
+        if (!string.IsNullOrEmpty(inp.textComponent.text))
+        {  
+                UpdatePay();
+        }
+    }
+    public void EditCount()
+    {
+        if (!string.IsNullOrEmpty(inp.textComponent.text))
+        {
+            UpdateCount();
+            UpdatePay();
+        }
+    }
+    public void UpdateMoney(int moneyPlusOrMin)
+    {
+        moneys = moneys+moneyPlusOrMin;
+        PlayerPrefs.SetInt("balance", moneys);
+        SetMoney();
+    }
+    string conversionFunction(int number)
+    {
+        string temp = number.ToString("#,###,###");
+        temp = temp.Replace(",", " ");
+        return temp;
+    }
+    public void SetMoney()
+    {
+        moneys = PlayerPrefs.GetInt("balance");
+        moneyText.text = conversionFunction(moneys);
+    }
+    public void UpdatePay()
+    {
+        int countse = int.Parse(inp.textComponent.text) ;
+        for (int i = 0; i <= Inventorys._ItemsDatabase._ItemBase.Count - 1; i++)
+        {
+            if (Inventorys._ItemsDatabase._ItemBase[i]._IdItem == PlayerPrefs.GetInt("ID"))
+            {
+               payText.text = "x" + Inventorys._ItemsDatabase._ItemBase[i]._Value+" = "+(countse * Inventorys._ItemsDatabase._ItemBase[i]._Value);
+            }
+        }
+    }
+    public void Pay()
+    {
+        int countse = int.Parse(inp.textComponent.text);
+        ItemAddParam itemAddParam = pages.ItemsAdd.Find(s => s._Ids == PlayerPrefs.GetInt("ID"));
+        if (countse <= int.Parse(PlayerPrefs.GetInt("Count").ToString()))
+        {
+            #region Покупка предмета
+            for (int i = 0; i <= Inventorys._ItemsDatabase._ItemBase.Count - 1; i++)
+            {
+                if (Inventorys._ItemsDatabase._ItemBase[i]._IdItem == PlayerPrefs.GetInt("ID"))
+                {
+                    int cost = (int.Parse(inp.textComponent.text) * Inventorys._ItemsDatabase._ItemBase[i]._Value);
+
+                    UpdateMoney(cost);
+                    Debug.Log(cost);
+                }
+            }
+            #endregion
+            itemAddParam.AddCount(-int.Parse(inp.textComponent.text));
+            ItemOnPage obj = pages._Pages._IconsOnPage.Find(r => r._IdIcons == PlayerPrefs.GetInt("ID"));
+
+            obj._ObjIcons.gameObject.GetComponent<Inventory.Item>().AddCount(-int.Parse(inp.textComponent.text));
+           
+            if (itemAddParam._Counts<= 0)
+            {
+                Destroy(obj._ObjIcons.gameObject);
+                pages._Pages._IconsOnPage.Remove(obj);
+                pages.ItemsAdd.Remove(itemAddParam);
+            }
+           
+        }
+        pages.SaveInventory();
+        Cancel();
+    }
+    public void dropOn()
+    {
+        for (int i = 0; i <= Inventorys._ItemsDatabase._ItemBase.Count - 1; i++)
+        {
+            if (Inventorys._ItemsDatabase._ItemBase[i]._IdItem == PlayerPrefs.GetInt("ID"))
+            {
+                img.sprite = Inventorys._ItemsDatabase._ItemBase[i]._TextureObject;
+            }
+        }
+        dropPanel.SetActive(true);
+        inp.textComponent.text = PlayerPrefs.GetInt("Count").ToString() ;
+        OpenIs = true;
+        UpdateCount();
+        UpdatePay();
+    }
+    public void Cancel()
+    {
+        OpenIs = false;
+        dropPanel.SetActive(false);
+    }
+}
