@@ -387,7 +387,6 @@ void Update()
             Star4.GetComponent<CanvasRenderer>().SetAlpha(0.0f + 0.2f);
         }
 
-        Game.SetActive(false);
         balancer = PlayerPrefs.GetInt("balance");
         reklama = PlayerPrefs.GetInt("rekl");
         checkAlpha = PlayerPrefs.GetInt("check");
@@ -638,7 +637,6 @@ void Update()
         }
 
 
-        LanguagePanel.SetActive(false);
         bal = PlayerPrefs.GetInt("balance");
         balance.text = conversionFunction(bal);
 

@@ -31,6 +31,6 @@ public Text Counter;
 	void Update ()
 	{
     balancer.text = conversionFunction(balance);
-      Counter.text = (reklama + " / 5");
+      Counter.text = (reklama + " / 4");
 	}
 }

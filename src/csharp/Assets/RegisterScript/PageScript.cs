@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
+using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -81,6 +82,7 @@ namespace Inventory
                     {
                         ItemsAdd[rnd].AddCount(-countremove);
                         _Pages._IconsOnPage[rnd]._ObjIcons.gameObject.GetComponent<Item>().AddCount(-countremove);
+                        _VechicleCount -= countremove;
                     }
                 }
                 file.Close();
@@ -92,11 +94,9 @@ namespace Inventory
             {
                 if (File.Exists(Application.persistentDataPath + "/" + countFile + ".gd"))
                 {
-                    var bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                    bf.Binder = new SaveFileBinder();
-                    FileStream file = File.Open(Application.persistentDataPath + "/" + countFile + ".gd", FileMode.Open);
+                    StreamReader stream = new StreamReader(File.Open(Application.persistentDataPath + "/" + countFile + ".gd", FileMode.Open));
 
-                    _pageInventory = (List<ItemAddParam>)bf.Deserialize(file);
+                    _pageInventory = JsonConvert.DeserializeObject<List<ItemAddParam>>(stream.ReadToEnd());
                     for (int i = 0; i < _pageInventory.Count; i++)
                     {
                         AddItemOnPage(_IconsObj, _pageInventory[i]._Ids, _pageInventory[i]._Counts);
@@ -113,9 +113,10 @@ namespace Inventory
                         {
                             ItemsAdd[rnd].AddCount(-countremove);
                             _Pages._IconsOnPage[rnd]._ObjIcons.gameObject.GetComponent<Item>().AddCount(-countremove);
+                            _VechicleCount -= countremove;
                         }
                     }
-                    file.Close();
+                    stream.Close();
                     Debug.Log("Saved : " + Application.persistentDataPath + "/" + countFile + ".gd");
                     File.Delete(Application.persistentDataPath + "/" + countFile + ".gd");
                 }
@@ -156,11 +157,13 @@ namespace Inventory
             item.GetComponent<Item>().SetTexture();
             item.transform.SetParent(_PageTransfo.transform);
             _Pages._IconsOnPage.Add(new ItemOnPage(item, ids));
+            _VechicleCount += counte;
         }
         public void AddItemOnPage(GameObject Item, int Id, int countse)
         {
             ItemAddParam itemOn = ItemsAdd.Find(s => s._Ids == Id);
             ItemOnPage itemOnPage = _Pages._IconsOnPage.Find(r => r._IdIcons == Id);
+            _VechicleCount += countse;
             if (itemOn != null)
             {
                 itemOnPage._ObjIcons.gameObject.GetComponent<Item>().AddCount(countse);
