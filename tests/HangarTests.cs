@@ -40,11 +40,11 @@ public class HangarTests : GameTest
     [Fact]
     public void Keys_add_an_item_add_to_each_icon_and_print_the_save_path()
     {
-        WritePrizes(0, new ItemAddParam(50, 1));
         Do("scene hangar", "key A");
-        Assert.Equal(2, Find("Page").transform.Cast<Transform>().Count());
+        Item icon = Assert.Single(Object.FindObjectsOfType<Item>());
+        int count = icon._Count;
         Do("key F");
-        Assert.Equal("2", Text("/Page/Tank01/Counter/CountText"));
+        Assert.Equal((count + 1).ToString(), Text("/Page/Tank01/Counter/CountText"));
         Do("key H");
         Assert.Contains(Path.Combine(Folder, "savedGames.gd"), Output);
     }
