@@ -34,7 +34,8 @@ public static class Game
                 SceneManager.LoadScene(arg);
                 break;
             case "click":
-                Click(arg, rest?.Split(' ')[0], rest?.Split(' ', 2).ElementAtOrDefault(1));
+                string[] member = (rest ?? "").Split(' ', 2);
+                Click(arg, member[0], member.ElementAtOrDefault(1));
                 break;
             case "type":
                 InputField field = GameObject.Find(arg)?.GetComponent<InputField>();
@@ -70,7 +71,7 @@ public static class Game
     {
         foreach (MonoBehaviour script in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().Where(s => s.GetType().Name == target || s.name == target))
         {
-            MethodInfo method = script.GetType().GetMethod(member ?? "") ?? script.GetType().GetProperty(member ?? "")?.SetMethod;
+            MethodInfo method = script.GetType().GetMethod(member) ?? script.GetType().GetProperty(member)?.SetMethod;
             if (method == null)
             {
                 continue;

@@ -52,9 +52,9 @@ public abstract class GameTest : IDisposable
     // the tags of the prizes that the pointer overlaps once the strip has stopped
     protected static string[] UnderPointer()
     {
-        Transform pointer = Find("ukazat").transform;
+        Collider2D pointer = Find("ukazat").GetComponent<Collider2D>();
         return Find("Strip").transform.Cast<Transform>()
-            .Where(p => Math.Abs(p.position.x - pointer.position.x) < (p.GetComponent<Collider2D>().size.x + 0.2f) / 2)
+            .Where(p => Math.Abs(p.position.x - pointer.transform.position.x) < (p.GetComponent<Collider2D>().size.x + pointer.size.x) / 2)
             .Select(p => p.tag).ToArray();
     }
 }
