@@ -68,6 +68,8 @@ public class MenuTests : GameTest
         Assert.Equal("1 300", Text("SpentCount"));
         Assert.Equal("2", Text("viewed"));
 
+        Assert.Null(Find("LanguagePanel"));
+        Assert.Null(Find("Game"));
         Do("click FullStats Language", "wait 1");
         Assert.NotNull(Find("LanguagePanel"));
         Do("click FullStats Games", "wait 1");
