@@ -38,7 +38,7 @@ public static class Game
                 Click(arg, member[0], member.ElementAtOrDefault(1));
                 break;
             case "type":
-                InputField field = GameObject.Find(arg)?.GetComponent<InputField>();
+                InputField field = GameObject.Find(arg ?? "")?.GetComponent<InputField>();
                 if (field == null)
                 {
                     Console.WriteLine("No input field " + arg);
@@ -48,10 +48,20 @@ public static class Game
                 field.onEndEdit.Invoke(field.text);
                 break;
             case "key":
-                Input.Press(Enum.Parse<KeyCode>(arg, true));
+                if (!Enum.TryParse(arg, true, out KeyCode key))
+                {
+                    Console.WriteLine("No key " + arg);
+                    return;
+                }
+                Input.Press(key);
                 break;
             case "wait":
-                Engine.Run(float.Parse(arg, CultureInfo.InvariantCulture));
+                if (!float.TryParse(arg, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float seconds))
+                {
+                    Console.WriteLine("Not a number of seconds: " + arg);
+                    return;
+                }
+                Engine.Run(seconds);
                 return;
             case "show":
                 foreach (Transform root in UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null))
@@ -76,14 +86,18 @@ public static class Game
             {
                 continue;
             }
-            object[] args = method.GetParameters().Select(p => Convert.ChangeType(arg, p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
             try
             {
+                object[] args = method.GetParameters().Select(p => Convert.ChangeType(arg, p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
                 method.Invoke(script, args);
             }
             catch (TargetInvocationException e)
             {
                 Debug.Log(e.InnerException);
+            }
+            catch (Exception e) when (e is InvalidCastException || e is FormatException || e is OverflowException)
+            {
+                Console.WriteLine(member + " takes no \"" + arg + "\"");
             }
             return;
         }

@@ -47,6 +47,13 @@ public class HangarTests : GameTest
         Assert.Equal((count + 1).ToString(), Text("/Page/Tank01/Counter/CountText"));
         Do("key H");
         Assert.Contains(Path.Combine(Folder, "savedGames.gd"), Output);
+
+        // a mistyped command is answered, and the game goes on
+        Do("key Q", "wait soon", "type", "click Tank01 AddCount");
+        Assert.Contains("No key Q", Output);
+        Assert.Contains("Not a number of seconds: soon", Output);
+        Assert.Contains("AddCount takes no \"\"", Output);
+        Assert.Equal(count + 1, icon._Count);
     }
 
     [Fact]
