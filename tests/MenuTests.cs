@@ -112,6 +112,17 @@ public class MenuTests : GameTest
     }
 
     [Fact]
+    public void A_spent_balance_shows_0()
+    {
+        PlayerPrefs.SetInt("balance", 0);
+        Do("scene 1");
+        Assert.Equal("0", Text("/Case_Canvas/balancer"));
+        Assert.Equal("0", Text("balanceText"));
+        Do("scene hangar");
+        Assert.Equal("0", Text("/Resg/balance"));
+    }
+
+    [Fact]
     public void Fewer_than_four_stars_give_nothing()
     {
         PlayerPrefs.SetInt("rekl", 3);

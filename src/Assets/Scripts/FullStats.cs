@@ -307,7 +307,7 @@ public class FullStats : MonoBehaviour {
     }
 
     string conversionFunction(int number) {
-        string converted_number = number.ToString("#,###,###");
+        string converted_number = number.ToString("#,###,##0");
         converted_number = converted_number.Replace(",", " ");
         return converted_number;
     }

@@ -39,7 +39,7 @@ public class Generator_golds : MonoBehaviour
 	}
       string conversionFunction(int number) 
     {
-        string toStr = number.ToString("#,###,###");
+        string toStr = number.ToString("#,###,##0");
         toStr = toStr.Replace(",", " ");
         return toStr;
     }

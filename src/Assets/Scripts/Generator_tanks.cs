@@ -38,7 +38,7 @@ public class Generator_tanks : MonoBehaviour
 	}
       string conversionFunction(int number) 
     {
-        string toStr = number.ToString("#,###,###");
+        string toStr = number.ToString("#,###,##0");
         toStr = toStr.Replace(",", " ");
         return toStr;
     }

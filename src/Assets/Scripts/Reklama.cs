@@ -23,7 +23,7 @@ public Text Counter;
   }
       string conversionFunction(int number) 
     {
-        string toStr = number.ToString("#,###,###");
+        string toStr = number.ToString("#,###,##0");
         toStr = toStr.Replace(",", " ");
         return toStr;
     }

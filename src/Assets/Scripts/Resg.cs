@@ -13,7 +13,7 @@ public class Resg : MonoBehaviour
     }
       string conversionFunction(int number) 
     {
-        string toStr = number.ToString("#,###,###");
+        string toStr = number.ToString("#,###,##0");
         toStr = toStr.Replace(",", " ");
         return toStr;
     }

@@ -34,7 +34,7 @@ public class Statistics : MonoBehaviour
     }
     string conversionFunction(int number)
     {
-        string temp = number.ToString("#,###,###");
+        string temp = number.ToString("#,###,##0");
         temp = temp.Replace(",", " ");
         return temp;
     }

@@ -56,7 +56,7 @@ public class Payobj : MonoBehaviour
     }
     string conversionFunction(int number)
     {
-        string temp = number.ToString("#,###,###");
+        string temp = number.ToString("#,###,##0");
         temp = temp.Replace(",", " ");
         return temp;
     }
