@@ -90,7 +90,7 @@ public class CaseTests : GameTest
         WritePrizes(1, new ItemAddParam(5, 2));
         Do("scene gold");
         var prizes = Script<ItemAddScene>();
-        Assert.False(File.Exists(Path.Combine(Folder, "1.gd")));
+        Assert.Equal(new[] { (5, 2) }, Prizes("1.gd").Select(p => (p._Ids, p._Counts)));
         prizes.AddItem(5, 1);
         prizes.AddItem(9, 1);
         Assert.Equal(new[] { (5, 3), (9, 1) }, prizes.Adds.Select(p => (p._Ids, p._Counts)));

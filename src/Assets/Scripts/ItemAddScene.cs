@@ -49,6 +49,7 @@ public class ItemAddScene : MonoBehaviour
             stream.Close();
             Debug.Log("Saved : " + Application.persistentDataPath + "/" + NumberSaveFile + ".gd");
             File.Delete(Application.persistentDataPath + "/" + NumberSaveFile + ".gd");
+            Save(); // what was merged stays on the device until the next prize or the hangar takes it
         }
 
     }
