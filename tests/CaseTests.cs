@@ -8,6 +8,7 @@ public class CaseTests : GameTest
     [Fact]
     public void Tank_case_awards_the_tank_under_the_pointer_and_saves_it()
     {
+        PlayerPrefs.SetInt("TankCount", 5);
         Do("click Statistics Buy_Tanks", "click Generator_tanks Generation");
         Assert.Equal(1, PlayerPrefs.GetInt("open_case"));
         Assert.Equal(1, PlayerPrefs.GetInt("rekl"));
@@ -25,6 +26,7 @@ public class CaseTests : GameTest
         Assert.Equal("priz", sound.clip.name);
         var saved = Assert.Single(Prizes("0.gd"));
         Assert.Equal(48 + System.Array.IndexOf(Scenes.TankTags, tank), saved._Ids);
+        Assert.Equal(6, PlayerPrefs.GetInt("TankCount"));
 
         Do("click Generator_tanks Home");
         Assert.NotNull(Script<Statistics>());

@@ -113,6 +113,7 @@ public class TriggerTank : MonoBehaviour {
 
 		Debug.Log(raretank);
 		raretank = PlayerPrefs.GetInt("RareTank");
+		tank_count = PlayerPrefs.GetInt("TankCount");
 		rarebar = PlayerPrefs.GetFloat ("Rarebar");
 		//Индикаторы получения первого экземпляра
 		usa1 = PlayerPrefs.GetInt("usa1"); 
