@@ -214,7 +214,7 @@ public class TriggerTank : MonoBehaviour {
 			{
 				USSRCount++;
 				USF += 0.0625f;
-				EXPF += 0.01634f;
+				EXPF += 0.016393444f;
 				PlayerPrefs.SetInt("uss1", 1);
 			}
 		}
