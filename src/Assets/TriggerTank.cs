@@ -215,6 +215,7 @@ public class TriggerTank : MonoBehaviour {
 				USSRCount++;
 				USF += 0.0625f;
 				EXPF += 0.016393444f;
+				uss1 = 1;
 				PlayerPrefs.SetInt("uss1", 1);
 			}
 		}
@@ -228,6 +229,7 @@ public class TriggerTank : MonoBehaviour {
 				USSRCount++;
 				USF += 0.0625f;
 				EXPF += 0.016393444f;
+				uss2 = 1;
 				PlayerPrefs.SetInt("uss2", 1);
 			}
 		}
@@ -243,6 +245,7 @@ public class TriggerTank : MonoBehaviour {
 				USSRCount++;
 				USF += 0.0625f;
 				EXPF += 0.016393444f;
+				uss3 = 1;
 				PlayerPrefs.SetInt("uss3", 1);
 			}
 		}
@@ -256,6 +259,7 @@ public class TriggerTank : MonoBehaviour {
 				USSRCount++;
 				USF += 0.0625f;
 				EXPF += 0.016393444f;
+				uss4 = 1;
 				PlayerPrefs.SetInt("uss4", 1);
 			}
 		}
@@ -269,6 +273,7 @@ public class TriggerTank : MonoBehaviour {
 				USSRCount++;
 				USF += 0.0625f;
 				EXPF += 0.016393444f;
+				uss5 = 1;
 				PlayerPrefs.SetInt("uss5", 1);
 			}
 		}
@@ -282,6 +287,7 @@ public class TriggerTank : MonoBehaviour {
 				USSRCount++;
 				USF += 0.0625f;
 				EXPF += 0.016393444f;
+				uss6 = 1;
 				PlayerPrefs.SetInt("uss6", 1);
 			}
 		}
@@ -297,6 +303,7 @@ public class TriggerTank : MonoBehaviour {
 				USSRCount++;
 				USF += 0.0625f;
 				EXPF += 0.016393444f;
+				uss7 = 1;
 				PlayerPrefs.SetInt("uss7", 1);
 			}
 		}
@@ -312,6 +319,7 @@ public class TriggerTank : MonoBehaviour {
 				USSRCount++;
 				USF += 0.0625f;
 				EXPF += 0.016393444f;
+				uss8 = 1;
 				PlayerPrefs.SetInt("uss8", 1);
 			}
 		}
@@ -325,6 +333,7 @@ public class TriggerTank : MonoBehaviour {
 				USSRCount++;
 				USF += 0.0625f;
 				EXPF += 0.016393444f;
+				uss9 = 1;
 				PlayerPrefs.SetInt("uss9", 1);
 			}
 		}
@@ -340,6 +349,7 @@ public class TriggerTank : MonoBehaviour {
 				USSRCount++;
 				USF += 0.0625f;
 				EXPF += 0.016393444f;
+				uss10 = 1;
 				PlayerPrefs.SetInt("uss10", 1);
 			}
 		}
@@ -353,6 +363,7 @@ public class TriggerTank : MonoBehaviour {
 				USSRCount++;
 				USF += 0.0625f;
 				EXPF += 0.016393444f;
+				uss11 = 1;
 				PlayerPrefs.SetInt("uss11", 1);
 			}
 		}
@@ -366,6 +377,7 @@ public class TriggerTank : MonoBehaviour {
 				USSRCount++;
 				USF += 0.0625f;
 				EXPF += 0.016393444f;
+				uss12 = 1;
 				PlayerPrefs.SetInt("uss12", 1);
 			}
 		}
@@ -379,6 +391,7 @@ public class TriggerTank : MonoBehaviour {
 				USSRCount++;
 				USF += 0.0625f;
 				EXPF += 0.016393444f;
+				uss13 = 1;
 				PlayerPrefs.SetInt("uss13", 1);
 			}
 		}
@@ -392,6 +405,7 @@ public class TriggerTank : MonoBehaviour {
 				USSRCount++;
 				USF += 0.0625f;
 				EXPF += 0.016393444f;
+				uss14 = 1;
 				PlayerPrefs.SetInt("uss14", 1);
 			}
 		}
@@ -405,6 +419,7 @@ public class TriggerTank : MonoBehaviour {
 				USSRCount++;
 				USF += 0.0625f;
 				EXPF += 0.016393444f;
+				uss15 = 1;
 				PlayerPrefs.SetInt("uss15", 1);
 			}
 		}
@@ -418,6 +433,7 @@ public class TriggerTank : MonoBehaviour {
 				USSRCount++;
 				USF += 0.0625f;
 				EXPF += 0.016393444f;
+				uss16 = 1;
 				PlayerPrefs.SetInt("uss16", 1);
 			}
 		}
@@ -432,6 +448,7 @@ public class TriggerTank : MonoBehaviour {
 				BritCount++;
 				BRF += 0.12f;
 				EXPF += 0.016393444f;
+				brit1 = 1;
 				PlayerPrefs.SetInt("brit1", 1);
 			}
 		}
@@ -445,6 +462,7 @@ public class TriggerTank : MonoBehaviour {
 				BritCount++;
 				BRF += 0.12f;
 				EXPF += 0.016393444f;
+				brit2 = 1;
 				PlayerPrefs.SetInt("brit2", 1);
 			}
 		}
@@ -458,6 +476,7 @@ public class TriggerTank : MonoBehaviour {
 				BritCount++;
 				BRF += 0.12f;
 				EXPF += 0.016393444f;
+				brit3 = 1;
 				PlayerPrefs.SetInt("brit3", 1);
 			}
 		}
@@ -471,6 +490,7 @@ public class TriggerTank : MonoBehaviour {
 				BritCount++;
 				BRF += 0.12f;
 				EXPF += 0.016393444f;
+				brit4 = 1;
 				PlayerPrefs.SetInt("brit4", 1);
 			}
 		}
@@ -484,6 +504,7 @@ public class TriggerTank : MonoBehaviour {
 				BritCount++;
 				BRF += 0.12f;
 				EXPF += 0.016393444f;
+				brit5 = 1;
 				PlayerPrefs.SetInt("brit5", 1);
 			}
 		}
@@ -497,6 +518,7 @@ public class TriggerTank : MonoBehaviour {
 				BritCount++;
 				BRF += 0.12f;
 				EXPF += 0.016393444f;
+				brit6 = 1;
 				PlayerPrefs.SetInt("brit6", 1);
 			}
 		}
@@ -510,6 +532,7 @@ public class TriggerTank : MonoBehaviour {
 				BritCount++;
 				BRF += 0.12f;
 				EXPF += 0.016393444f;
+				brit7 = 1;
 				PlayerPrefs.SetInt("brit7", 1);
 			}
 		}
@@ -523,6 +546,7 @@ public class TriggerTank : MonoBehaviour {
 				BritCount++;
 				BRF += 0.12f;
 				EXPF += 0.016393444f;
+				brit8 = 1;
 				PlayerPrefs.SetInt("brit8", 1);
 			}
 		}
@@ -538,6 +562,7 @@ public class TriggerTank : MonoBehaviour {
 				BritCount++;
 				BRF += 0.12f;
 				EXPF += 0.016393444f;
+				brit9 = 1;
 				PlayerPrefs.SetInt("brit9", 1);
 			}
 		}
@@ -554,6 +579,7 @@ public class TriggerTank : MonoBehaviour {
 				CHF += 0.2f;
 				ChinCount++;
 				EXPF += 0.016393444f;
+				china1 = 1;
 				PlayerPrefs.SetInt("china1", 1);
 			}
 		}
@@ -567,6 +593,7 @@ public class TriggerTank : MonoBehaviour {
 				CHF += 0.2f;
 				ChinCount++;
 				EXPF += 0.016393444f;
+				china2 = 1;
 				PlayerPrefs.SetInt("china2", 1);
 			}
 		}
@@ -580,6 +607,7 @@ public class TriggerTank : MonoBehaviour {
 				CHF += 0.2f;
 				ChinCount++;
 				EXPF += 0.016393444f;
+				china3 = 1;
 				PlayerPrefs.SetInt("china3", 1);
 			}
 		}
@@ -593,6 +621,7 @@ public class TriggerTank : MonoBehaviour {
 				CHF += 0.2f;
 				ChinCount++;
 				EXPF += 0.016393444f;
+				china4 = 1;
 				PlayerPrefs.SetInt("china4", 1);
 			}
 		}
@@ -606,6 +635,7 @@ public class TriggerTank : MonoBehaviour {
 				CHF += 0.2f;
 				ChinCount++;
 				EXPF += 0.016393444f;
+				china5 = 1;
 				PlayerPrefs.SetInt("china5", 1);
 			}
 		}
@@ -620,6 +650,7 @@ public class TriggerTank : MonoBehaviour {
 				FRF += 0.25f;
 				FRACount++;
 				EXPF += 0.016393444f;
+				fra1 = 1;
 				PlayerPrefs.SetInt("fra1", 1);
 			}
 		}
@@ -633,6 +664,7 @@ public class TriggerTank : MonoBehaviour {
 				FRF += 0.25f;
 				FRACount++;
 				EXPF += 0.016393444f;
+				fra2 = 1;
 				PlayerPrefs.SetInt("fra2", 1);
 			}
 		}
@@ -646,6 +678,7 @@ public class TriggerTank : MonoBehaviour {
 				FRF += 0.25f;
 				FRACount++;
 				EXPF += 0.016393444f;
+				fra3 = 1;
 				PlayerPrefs.SetInt("fra3", 1);
 			}
 		}
@@ -659,6 +692,7 @@ public class TriggerTank : MonoBehaviour {
 				FRF += 0.25f;
 				FRACount++;
 				EXPF += 0.016393444f;
+				fra4 = 1;
 				PlayerPrefs.SetInt("fra4", 1);
 			}
 		}
@@ -673,6 +707,7 @@ public class TriggerTank : MonoBehaviour {
 				GERF+=0.067f;
 				GermCount++;
 				EXPF += 0.016393444f;
+				germ1 = 1;
 				PlayerPrefs.SetInt("germ1", 1);
 			}
 		}
@@ -686,6 +721,7 @@ public class TriggerTank : MonoBehaviour {
 				GERF+=0.067f;
 				GermCount++;
 				EXPF += 0.016393444f;
+				germ2 = 1;
 				PlayerPrefs.SetInt("germ2", 1);
 			}
 		}
@@ -701,6 +737,7 @@ public class TriggerTank : MonoBehaviour {
 				GERF+=0.067f;
 				GermCount++;
 				EXPF += 0.016393444f;
+				germ3 = 1;
 				PlayerPrefs.SetInt("germ3", 1);
 			}
 		}
@@ -716,6 +753,7 @@ public class TriggerTank : MonoBehaviour {
 				GERF+=0.067f;
 				GermCount++;
 				EXPF += 0.016393444f;
+				germ4 = 1;
 				PlayerPrefs.SetInt("germ4", 1);
 			}
 		}
@@ -729,6 +767,7 @@ public class TriggerTank : MonoBehaviour {
 				GERF+=0.067f;
 				GermCount++;
 				EXPF += 0.016393444f;
+				germ5 = 1;
 				PlayerPrefs.SetInt("germ5", 1);
 			}
 		}
@@ -742,6 +781,7 @@ public class TriggerTank : MonoBehaviour {
 				GERF+=0.067f;
 				GermCount++;
 				EXPF += 0.016393444f;
+				germ6 = 1;
 				PlayerPrefs.SetInt("germ6", 1);
 			}
 		}
@@ -755,6 +795,7 @@ public class TriggerTank : MonoBehaviour {
 				GERF+=0.067f;
 				GermCount++;
 				EXPF += 0.016393444f;
+				germ7 = 1;
 				PlayerPrefs.SetInt("germ7", 1);
 			}
 		}
@@ -769,6 +810,7 @@ public class TriggerTank : MonoBehaviour {
 
 				GermCount++;
 				EXPF += 0.016393444f;
+				germ8 = 1;
 				PlayerPrefs.SetInt("germ8", 1);
 			}
 		}
@@ -783,6 +825,7 @@ public class TriggerTank : MonoBehaviour {
 
 				GermCount++;
 				EXPF += 0.016393444f;
+				germ9 = 1;
 				PlayerPrefs.SetInt("germ9", 1);
 			}
 		}
@@ -797,6 +840,7 @@ public class TriggerTank : MonoBehaviour {
 
 				GermCount++;
 				EXPF += 0.016393444f;
+				germ10 = 1;
 				PlayerPrefs.SetInt("germ10", 1);
 			}
 		}
@@ -813,6 +857,7 @@ public class TriggerTank : MonoBehaviour {
 
 				GermCount++;
 				EXPF += 0.016393444f;
+				germ11 = 1;
 				PlayerPrefs.SetInt("germ11", 1);
 			}
 		}
@@ -827,6 +872,7 @@ public class TriggerTank : MonoBehaviour {
 
 				GermCount++;
 				EXPF += 0.016393444f;
+				germ12 = 1;
 				PlayerPrefs.SetInt("germ12", 1);
 			}
 		}
@@ -841,6 +887,7 @@ public class TriggerTank : MonoBehaviour {
 
 				GermCount++;
 				EXPF += 0.016393444f;
+				germ13 = 1;
 				PlayerPrefs.SetInt("germ13", 1);
 			}
 		}
@@ -857,6 +904,7 @@ public class TriggerTank : MonoBehaviour {
 
 				GermCount++;
 				EXPF += 0.016393444f;
+				germ14 = 1;
 				PlayerPrefs.SetInt("germ14", 1);
 			}
 		}
