@@ -25,7 +25,9 @@ public class CaseTests : GameTest
         Assert.True(sound.isPlaying);
         Assert.Equal("priz", sound.clip.name);
         var saved = Assert.Single(Prizes("0.gd"));
-        Assert.Equal(48 + System.Array.IndexOf(Scenes.TankTags, tank), saved._Ids);
+        // the ids follow the tags, but for Japan's sta2, which takes 99 after Japan's other two
+        string[] byId = Scenes.TankTags.Take(51).Append("sta2").Concat(Scenes.TankTags.Skip(51).Where(t => t != "sta2")).ToArray();
+        Assert.Equal(48 + System.Array.IndexOf(byId, tank), saved._Ids);
         Assert.Equal(6, PlayerPrefs.GetInt("TankCount"));
 
         Do("click Generator_tanks Home");
