@@ -21,7 +21,7 @@ public class Payobj : MonoBehaviour
     {
        if (!string.IsNullOrEmpty(inp.textComponent.text))
         {
-            int counteds = int.Parse(inp.textComponent.text);
+            int.TryParse(inp.textComponent.text, out int counteds);
             if (counteds > int.Parse(PlayerPrefs.GetInt("Count").ToString()))
             {
                 inp.text = PlayerPrefs.GetInt("Count").ToString();
@@ -67,7 +67,7 @@ public class Payobj : MonoBehaviour
     }
     public void UpdatePay()
     {
-        int countse = int.Parse(inp.textComponent.text) ;
+        int.TryParse(inp.textComponent.text, out int countse);
         for (int i = 0; i <= Inventorys._ItemsDatabase._ItemBase.Count - 1; i++)
         {
             if (Inventorys._ItemsDatabase._ItemBase[i]._IdItem == PlayerPrefs.GetInt("ID"))
@@ -120,7 +120,7 @@ public class Payobj : MonoBehaviour
             }
         }
         dropPanel.SetActive(true);
-        inp.textComponent.text = PlayerPrefs.GetInt("Count").ToString() ;
+        inp.text = PlayerPrefs.GetInt("Count").ToString() ;
         OpenIs = true;
         UpdateCount();
         UpdatePay();
