@@ -44,12 +44,12 @@ public class HangarTests : GameTest
         Item icon = Assert.Single(Object.FindObjectsOfType<Item>());
         int count = icon._Count;
         Do("key F");
-        Assert.Equal((count + 1).ToString(), Text("/Page/Tank01/Counter/CountText"));
+        Assert.Equal((count + 1).ToString(), Text("/Page/Tank1/Counter/CountText"));
         Do("key H");
         Assert.Contains(Path.Combine(Folder, "savedGames.gd"), Output);
 
         // a mistyped command is answered, and the game goes on
-        Do("key Q", "wait soon", "type", "click Tank01 AddCount");
+        Do("key Q", "wait soon", "type", "click Tank1 AddCount");
         Assert.Contains("No key Q", Output);
         Assert.Contains("Not a number of seconds: soon", Output);
         Assert.Contains("AddCount takes no \"\"", Output);
@@ -60,7 +60,7 @@ public class HangarTests : GameTest
     public void Selling_pays_the_coins_and_lowers_the_stack()
     {
         WritePrizes(0, new ItemAddParam(50, 3));
-        Do("scene hangar", "click Tank01 Pays");
+        Do("scene hangar", "click Tank1 Pays");
         Assert.Equal("item50", Find("/Pages/dropPanel/img").GetComponent<Image>().sprite.name);
         Assert.Equal("3", Text("/Pages/dropPanel/Count/Text"));
         Assert.Equal("x13 = 39", Text("payText"));
@@ -76,16 +76,16 @@ public class HangarTests : GameTest
         Assert.Equal(1, Script<Item>()._Count);
         Assert.True(File.Exists(Path.Combine(Folder, "savedGames.gd")));
 
-        Do("click Tank01 Pays", "click Payobj Pay");
+        Do("click Tank1 Pays", "click Payobj Pay");
         Assert.Empty(Script<PageScript>().ItemsAdd);
-        Assert.Null(Find("Tank01"));
+        Assert.Null(Find("Tank1"));
     }
 
     [Fact]
     public void The_count_to_sell_is_held_between_one_and_the_owned_count()
     {
         WritePrizes(0, new ItemAddParam(50, 3));
-        Do("scene hangar", "click Tank01 Pays", "type Count 9");
+        Do("scene hangar", "click Tank1 Pays", "type Count 9");
         Assert.Equal("3", Text("/Pages/dropPanel/Count/Text"));
         Do("type Count 0");
         Assert.Equal("1", Text("/Pages/dropPanel/Count/Text"));

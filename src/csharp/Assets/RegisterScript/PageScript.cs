@@ -61,8 +61,14 @@ namespace Inventory
             {
                 var bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 bf.Binder = new SaveFileBinder();
-                FileStream file = File.Open(Application.persistentDataPath + "/savedGames.gd", FileMode.Open);
+                using FileStream file = File.Open(Application.persistentDataPath + "/savedGames.gd", FileMode.Open);
 
+                foreach (ItemOnPage icon in _Pages._IconsOnPage)
+                {
+                    Destroy(icon._ObjIcons);
+                }
+                _Pages._IconsOnPage.Clear();
+                _VechicleCount = 0;
                 ItemsAdd = (List<ItemAddParam>)bf.Deserialize(file);
                 for (int i = 0; i < ItemsAdd.Count; i++)
                 {
@@ -94,7 +100,7 @@ namespace Inventory
             {
                 if (File.Exists(Application.persistentDataPath + "/" + countFile + ".gd"))
                 {
-                    StreamReader stream = new StreamReader(File.Open(Application.persistentDataPath + "/" + countFile + ".gd", FileMode.Open));
+                    using StreamReader stream = new StreamReader(File.Open(Application.persistentDataPath + "/" + countFile + ".gd", FileMode.Open));
 
                     _pageInventory = JsonConvert.DeserializeObject<List<ItemAddParam>>(stream.ReadToEnd());
                     for (int i = 0; i < _pageInventory.Count; i++)
@@ -150,7 +156,7 @@ namespace Inventory
         private void LoadObject(GameObject obj, int ids, int counte,int TagCount)
         {
             var item = (GameObject) Instantiate(obj,this.transform.position,this.transform.rotation);
-            item.name = "Tank" + _Pages._IconsOnPage.Count + 1;
+            item.name = "Tank" + (_Pages._IconsOnPage.Count + 1);
             item.GetComponent<Item>()._TagCountry = TagCount;
             item.GetComponent<Item>()._Id = ids;
             item.GetComponent<Item>().SetCountObj(counte);     
@@ -172,7 +178,7 @@ namespace Inventory
             else
             {
                 var item = Instantiate(Item, this.transform.position, this.transform.rotation);
-                item.name = "Tank" + _Pages._IconsOnPage.Count + 1;
+                item.name = "Tank" + (_Pages._IconsOnPage.Count + 1);
                 item.GetComponent<Item>()._Id = Id;
                 item.GetComponent<Item>()._Count = countse;
 
