@@ -12,7 +12,8 @@ public class LocalisationManager : MonoBehaviour
         DontDestroyOnLoad(this.transform.gameObject);
         if (GameObject.FindObjectsOfType(GetType()).Length > 1)
         {
-            Destroy(GameObject.Find("LocalisationHandler"));
+            Destroy(this.transform.gameObject);
+            return;
         }
 
         localisationData = new LocalisationData(this);
