@@ -324,7 +324,7 @@ public class FullStats : MonoBehaviour {
     //ПОКАЗАТЕЛЬ РЕКЛАМЫ
     public void Reklama() {
         reklama = PlayerPrefs.GetInt("rekl");
-        if (reklama >= 4) {
+        if (reklama >= 4 && Advertisement.IsReady("rewardedVideo")) {
             Debug.Log("pokaz");
             if (Advertisement.IsReady("rewardedVideo")) {
                 Advertisement.Show("rewardedVideo");
