@@ -81,7 +81,7 @@ public class Generator_wows : MonoBehaviour
         for (int i = 0; i < d; i++)
         {
 
-            GameObject g = Instantiate(array[Random.Range(0, 8)], new Vector3(xx, yy, 0), Quaternion.identity) as GameObject;
+            GameObject g = Instantiate(array[Random.Range(0, 8)], new Vector3(xx, yy, 0), Quaternion.identity);
             g.transform.parent = transform;
             xx += stepX;
         }

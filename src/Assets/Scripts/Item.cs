@@ -74,8 +74,7 @@ namespace Inventory
 
         public int GetCount(int s)
         {
-            s = _Count;
-            return s;
+            return _Count;
 
         }
 

@@ -155,7 +155,7 @@ namespace Inventory
 
         private void LoadObject(GameObject obj, int ids, int counte,int TagCount)
         {
-            var item = (GameObject) Instantiate(obj,this.transform.position,this.transform.rotation);
+            var item = Instantiate(obj,this.transform.position,this.transform.rotation);
             item.name = "Tank" + (_Pages._IconsOnPage.Count + 1);
             item.GetComponent<Item>()._TagCountry = TagCount;
             item.GetComponent<Item>()._Id = ids;

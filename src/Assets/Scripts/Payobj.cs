@@ -22,7 +22,7 @@ public class Payobj : MonoBehaviour
        if (!string.IsNullOrEmpty(inp.textComponent.text))
         {
             int.TryParse(inp.textComponent.text, out int counteds);
-            if (counteds > int.Parse(PlayerPrefs.GetInt("Count").ToString()))
+            if (counteds > PlayerPrefs.GetInt("Count"))
             {
                 inp.text = PlayerPrefs.GetInt("Count").ToString();
             }
@@ -80,7 +80,7 @@ public class Payobj : MonoBehaviour
     {
         int countse = int.Parse(inp.textComponent.text);
         ItemAddParam itemAddParam = pages.ItemsAdd.Find(s => s._Ids == PlayerPrefs.GetInt("ID"));
-        if (countse <= int.Parse(PlayerPrefs.GetInt("Count").ToString()))
+        if (countse <= PlayerPrefs.GetInt("Count"))
         {
             #region Покупка предмета
             for (int i = 0; i <= Inventorys._ItemsDatabase._ItemBase.Count - 1; i++)
