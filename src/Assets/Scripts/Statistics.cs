@@ -73,7 +73,7 @@ public class Statistics : MonoBehaviour
     }
     public void Buy_Tanks()
     {
-        if (balance<26)
+        if (balance<costtank)
         {
             TanksEnough.text = "Not enough coins";
         }
@@ -88,7 +88,7 @@ public class Statistics : MonoBehaviour
     }
     public void Buy_Golds()
     {
-        if (balance < 36)
+        if (balance < costgold)
         {
             GoldsEnough.text = "Not enough coins";
         }
@@ -103,7 +103,7 @@ public class Statistics : MonoBehaviour
     }
     public void Buy_Premium()
     {
-        if (balance < 24)
+        if (balance < costpremium)
         {
             PremiumEnough.text = "Not enough coins";
         }
