@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 public class Generator_golds : MonoBehaviour
 {
     int rekl;
-    int d = 70;
+    int prizeCount = 70;
     float xx = 70;
     float stepX = 5.2f, speed, yy;
     public GameObject[] array = new GameObject[39];
@@ -83,7 +83,7 @@ public class Generator_golds : MonoBehaviour
         PlayerPrefs.SetInt("rekl", rekl);
         Debug.Log(rekl);
         speed = Random.Range(50.0f, 50.4f);
-        for (int i = 0; i < d; i++)
+        for (int i = 0; i < prizeCount; i++)
         {
 
             GameObject g = Instantiate(array[Random.Range(0, 39)], new Vector3(xx, yy, 0), Quaternion.identity);

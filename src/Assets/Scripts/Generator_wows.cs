@@ -8,7 +8,7 @@ public class Generator_wows : MonoBehaviour
 {
     float speed,yy;
     int rekl;
-    int d = 70;
+    int prizeCount = 70;
     float xx = 70;
     float stepX = 5.2f;
     public GameObject[] array = new GameObject[8];
@@ -78,7 +78,7 @@ public class Generator_wows : MonoBehaviour
         PlayerPrefs.SetInt("rekl", rekl);
         Debug.Log(rekl);
         speed = Random.Range(50.0f, 50.4f);
-        for (int i = 0; i < d; i++)
+        for (int i = 0; i < prizeCount; i++)
         {
 
             GameObject g = Instantiate(array[Random.Range(0, 8)], new Vector3(xx, yy, 0), Quaternion.identity);

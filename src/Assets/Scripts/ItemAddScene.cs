@@ -14,9 +14,9 @@ public class ItemAddParam
         _Counts = Counts;
     }
 
-    public void AddCount(int County)
+    public void AddCount(int count)
     {
-        _Counts += County;
+        _Counts += count;
     }
 }
 
@@ -90,10 +90,10 @@ public class ItemAddScene : MonoBehaviour
 
     public void AddItem(int Id, int Count) //Добавляем информацюю о предмете
     {
-        ItemAddParam Dub = Adds.Find(r => r._Ids == Id);
-        if (Dub != null)
+        ItemAddParam existing = Adds.Find(r => r._Ids == Id);
+        if (existing != null)
         {
-            Dub.AddCount(Count);
+            existing.AddCount(Count);
         }
         else
         {

@@ -77,10 +77,10 @@ namespace Inventory
                 }
 
                 print("OK!");
-                int cout = PlayerPrefs.GetInt("TankCount");
-                if (cout > _MaxVechicleCount)
+                int count = PlayerPrefs.GetInt("TankCount");
+                if (count > _MaxVechicleCount)
                 {
-                    int countremove = cout - _MaxVechicleCount;
+                    int countremove = count - _MaxVechicleCount;
                     int rnd = UnityEngine.Random.Range(0, ItemsAdd.Count);
                     print("rnd = " + rnd);
                     print("ItemsAdd.Count = " + ItemsAdd.Count);
@@ -109,10 +109,10 @@ namespace Inventory
                         PlayerPrefs.SetInt("TankCount", _VechicleCount);
                     }
 
-                    int cout = PlayerPrefs.GetInt("TankCount");
-                    if (cout > _MaxVechicleCount)
+                    int count = PlayerPrefs.GetInt("TankCount");
+                    if (count > _MaxVechicleCount)
                     {
-                        int countremove = cout - _MaxVechicleCount;
+                        int countremove = count - _MaxVechicleCount;
                         int rnd = UnityEngine.Random.Range(0, ItemsAdd.Count);
 
                         if (ItemsAdd[rnd]._Counts > countremove)
@@ -153,40 +153,40 @@ namespace Inventory
             }
         }
 
-        private void LoadObject(GameObject obj, int ids, int counte,int TagCount)
+        private void LoadObject(GameObject obj, int ids, int count,int tagCountry)
         {
             var item = Instantiate(obj,this.transform.position,this.transform.rotation);
             item.name = "Tank" + (_Pages._IconsOnPage.Count + 1);
-            item.GetComponent<Item>()._TagCountry = TagCount;
+            item.GetComponent<Item>()._TagCountry = tagCountry;
             item.GetComponent<Item>()._Id = ids;
-            item.GetComponent<Item>().SetCountObj(counte);     
+            item.GetComponent<Item>().SetCountObj(count);     
             item.GetComponent<Item>().SetTexture();
             item.transform.SetParent(_PageTransfo.transform);
             _Pages._IconsOnPage.Add(new ItemOnPage(item, ids));
-            _VechicleCount += counte;
+            _VechicleCount += count;
         }
-        public void AddItemOnPage(GameObject Item, int Id, int countse)
+        public void AddItemOnPage(GameObject icon, int Id, int count)
         {
             ItemAddParam itemOn = ItemsAdd.Find(s => s._Ids == Id);
             ItemOnPage itemOnPage = _Pages._IconsOnPage.Find(r => r._IdIcons == Id);
-            _VechicleCount += countse;
+            _VechicleCount += count;
             if (itemOn != null)
             {
-                itemOnPage._ObjIcons.gameObject.GetComponent<Item>().AddCount(countse);
-                itemOn.AddCount(countse);
+                itemOnPage._ObjIcons.gameObject.GetComponent<Item>().AddCount(count);
+                itemOn.AddCount(count);
             }
             else
             {
-                var item = Instantiate(Item, this.transform.position, this.transform.rotation);
+                var item = Instantiate(icon, this.transform.position, this.transform.rotation);
                 item.name = "Tank" + (_Pages._IconsOnPage.Count + 1);
                 item.GetComponent<Item>()._Id = Id;
-                item.GetComponent<Item>()._Count = countse;
+                item.GetComponent<Item>()._Count = count;
 
                 item.GetComponent<Item>().SetTexture();
                 item.transform.SetParent(_PageTransfo.transform);
 
                 _Pages._IconsOnPage.Add(new ItemOnPage(item, Id));
-                ItemsAdd.Add(new ItemAddParam(Id, countse));
+                ItemsAdd.Add(new ItemAddParam(Id, count));
             }
         }
 

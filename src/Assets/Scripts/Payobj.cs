@@ -21,15 +21,15 @@ public class Payobj : MonoBehaviour
     {
        if (!string.IsNullOrEmpty(inp.textComponent.text))
         {
-            int.TryParse(inp.textComponent.text, out int counteds);
-            if (counteds > PlayerPrefs.GetInt("Count"))
+            int.TryParse(inp.textComponent.text, out int count);
+            if (count > PlayerPrefs.GetInt("Count"))
             {
                 inp.text = PlayerPrefs.GetInt("Count").ToString();
             }
-            if (counteds < 1)
+            if (count < 1)
             {
-                counteds = 1;
-                inp.text = counteds.ToString();
+                count = 1;
+                inp.text = count.ToString();
             }
         }
     }
@@ -67,20 +67,20 @@ public class Payobj : MonoBehaviour
     }
     public void UpdatePay()
     {
-        int.TryParse(inp.textComponent.text, out int countse);
+        int.TryParse(inp.textComponent.text, out int count);
         for (int i = 0; i <= Inventorys._ItemsDatabase._ItemBase.Count - 1; i++)
         {
             if (Inventorys._ItemsDatabase._ItemBase[i]._IdItem == PlayerPrefs.GetInt("ID"))
             {
-               payText.text = "x" + Inventorys._ItemsDatabase._ItemBase[i]._Value+" = "+(countse * Inventorys._ItemsDatabase._ItemBase[i]._Value);
+               payText.text = "x" + Inventorys._ItemsDatabase._ItemBase[i]._Value+" = "+(count * Inventorys._ItemsDatabase._ItemBase[i]._Value);
             }
         }
     }
     public void Pay()
     {
-        int countse = int.Parse(inp.textComponent.text);
+        int count = int.Parse(inp.textComponent.text);
         ItemAddParam itemAddParam = pages.ItemsAdd.Find(s => s._Ids == PlayerPrefs.GetInt("ID"));
-        if (countse <= PlayerPrefs.GetInt("Count"))
+        if (count <= PlayerPrefs.GetInt("Count"))
         {
             #region Покупка предмета
             for (int i = 0; i <= Inventorys._ItemsDatabase._ItemBase.Count - 1; i++)
